@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Start only runs the inherited Init; all behaviour comes from GUIItemsManager.
+/// </summary>
+public class LineHighInfoManager : GUIItemsManager {
+
+	// Use this for initialization
+	void Start () {
+		Init ();
+	}
+}
