@@ -384,7 +384,7 @@ public class LevelEditor : MonoBehaviour
 					_objectGenTimeDelay = _levelGen [pIlevel]._object [pIObjectNo]._veryRareGenTimeDelay [pIntRandomSelectionObject];
 					_coinsValueRange = _levelGen [pIlevel]._object [pIObjectNo]._veryRareValueCoinsRange [pIntRandomSelectionObject];
 					_fishShakedSpeed = _levelGen [pIlevel]._object [pIObjectNo]._veryRarefishShakingSpeed [pIntRandomSelectionObject];
-					_fishMovingSpeed = _levelGen [pIlevel]._object [pIObjectNo]._veryRarefishShakingSpeed [pIntRandomSelectionObject];
+					_fishMovingSpeed = _levelGen [pIlevel]._object [pIObjectNo]._veryRarefishMovingSpeed [pIntRandomSelectionObject];
 					EventHandler._instances._currentFish=Instantiate(_levelGen [pIlevel]._object [pIObjectNo]._veryRareObject[pIntRandomSelectionObject]) as GameObject;
 					EventHandler._instances._CurrentFishWeight=Random.Range(_levelGen[pIlevel]._object[pIObjectNo]._veryRareMinWeight[pIntRandomSelectionObject],_levelGen[pIlevel]._object[pIObjectNo]._veryRareMaxWeight[pIntRandomSelectionObject]);
 					break;

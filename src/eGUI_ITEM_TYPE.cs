@@ -1,0 +1,4 @@
+public enum eGUI_ITEM_TYPE
+{
+	Button
+}
