@@ -304,7 +304,7 @@ public static partial class Scene
 	/// </summary>
 	static GameObject Info(string pName)
 	{
-		MenuBackScreen tScreen = Screen<MenuBackScreen>(pName);
+		BackScreen tScreen = Screen<BackScreen>(pName);
 		Button(tScreen.gameObject, "BackButton");
 		return tScreen.gameObject;
 	}
@@ -327,44 +327,6 @@ public static partial class Scene
 		pFirst.CopyTo(tAll, 0);
 		pSecond.CopyTo(tAll, pFirst.Length);
 		return tAll;
-	}
-}
-
-/// <summary>
-/// A menu screen with no class of its own. On a sub screen manager its BackButton closes the
-/// pop-up and gives input back to the list behind it; on the main screen manager it returns to
-/// the environment selection or the main screen, as the settings screen does.
-/// </summary>
-public class MenuBackScreen : NullScreen
-{
-	public override void OnSelectedEvent(GUIItem item)
-	{
-		if(meState != eGUI_ITEMS_MANAGER_STATE.Settled || item.name != "BackButton")
-		{
-			return;
-		}
-		GameManager tGameManager = GameManager._instances;
-		tGameManager._SoundSFX.SetSfx("Click");
-		if(_screenManager != tGameManager._MainScreenManager)
-		{
-			UiManager._instance.EnableStoreScreenManagerInput();
-			State = eGUI_ITEMS_MANAGER_STATE.Exiting;
-			onExitCompleteCallBack = SelfDestroy;
-		}
-		else if(tGameManager.IsScreenCommingFromEnvSelection)
-		{
-			tGameManager.IsScreenCommingFromEnvSelection = false;
-			_screenManager.LoadScreen("EnvironmentSelection");
-		}
-		else
-		{
-			_screenManager.LoadScreen("MainScreen");
-		}
-	}
-
-	void SelfDestroy()
-	{
-		Destroy(gameObject);
 	}
 }
 
