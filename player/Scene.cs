@@ -304,6 +304,7 @@ public static partial class Scene
 
 		tGame._MainScreenManager = Manager("MainScreenManager", "MainScreen", tMainScreen.gameObject, tSelection.gameObject, tCaught.gameObject, tEscaped.gameObject);
 		tGame._GamePlayLeftScreenManager = Manager("GamePlayLeftScreenManager", "", tLeft, tNull, tTankFull);
+		tGame._GamePlayLeftScreenManager.gameObject.AddComponent<SubScreenHandle>()._ScreenManager = tGame._GamePlayLeftScreenManager;
 		tGame._GamePlayRightScreenManager = Manager("GamePlayRightScreenManager", "", tHud.gameObject, tNull, tPause.gameObject, tHowTo.gameObject, tObjectives.gameObject, tEnergy, tCoins, tHabitatCoins);
 		tGame.UnlockedLevelInfoScreenManager = Manager("LevelUnlockScreenManager", "", tUnlocked, tNull);
 		BuildMenus(tGame, tUi, tGame._MainScreenManager);
@@ -355,6 +356,8 @@ public static partial class Scene
 		Scrolling tScrolling = tList.AddComponent<Scrolling>();
 		tScrolling._CameraToShow = pCamera;
 		tScrolling._HandlerMethod = "OnButtonClickedStatus";
+		// The objective pop-up's own item manager; none of its buttons has an effect, so none is made.
+		Child(tList, "Rewards").AddComponent<ObjectiveGUIItemsManager>();
 		ObjectiveScreenHandler tHandler = tList.AddComponent<ObjectiveScreenHandler>();
 		tHandler._FishNames = new GUIText[3];
 		tHandler._CurrentCount = new GUIText[3];
