@@ -200,7 +200,9 @@ public static partial class Scene
 		LineController tGauge = Child(tReel._ReelObject.gameObject, "LineGauge").AddComponent<LineController>();
 		tReel._LineTensionObject = tGauge.transform;
 		tReel._LineintialPos = Point(tGauge.gameObject, "LineStart", -1.6f, 0, 0);
-		tReel._LineendPos = Point(tGauge.gameObject, "LineEnd", 2, 0, 0);
+		// The gauge warns LOW below -1.5 and HIGH from 1.8; the line snaps 0.1 short of the end,
+		// and the tutorial holds the needle 0.75 short of it, just past HIGH.
+		tReel._LineendPos = Point(tGauge.gameObject, "LineEnd", 2.6f, 0, 0);
 		tReel._LinemovingPos = Point(tGauge.gameObject, "LineNeedle", -1.6f, 0, 0);
 		tReel._LineScaling = Point(tGauge.gameObject, "LineFill", -1.6f, 0, 0);
 		tGauge._MovingObject = tReel._LinemovingPos;

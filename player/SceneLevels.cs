@@ -84,6 +84,9 @@ public static partial class Scene
 	static ObjectData Level(int pEnv, GameObject pSwimming)
 	{
 		float k = 1 + pEnv * 0.25f;
+		// Rare fish grow much stronger from one environment to the next but only a little faster:
+		// from about the eleventh, holding on without a break snaps the line.
+		float ks = 1 + pEnv * 0.4f, km = 1 + pEnv * 0.13f;
 		int n = pEnv < 13 ? sTreasures.Length : 0;
 		string[] f = FishNames;
 		int b = pEnv * 6;
@@ -123,8 +126,8 @@ public static partial class Scene
 		d._rareObjectMinLength = Fill(1, 14 * k);
 		d._rareObjectMaxLength = Fill(1, 24 * k);
 		d._rarefishShakingSpeed = Fill(1, 1.5f);
-		d._rarefishMovingSpeed = Fill(1, 4f);
-		d._rarestrengthPower = Fill(1, 3f);
+		d._rarefishMovingSpeed = Fill(1, 4f * km);
+		d._rarestrengthPower = Fill(1, 3f * ks);
 		d._rareEscapedTimeRange = Fill(1, 3f);
 		d._rareGenTimeDelay = Fill(1, 2f);
 		d._rareValueCoinsRange = Fill(1, 60 + 20 * pEnv);
@@ -137,8 +140,8 @@ public static partial class Scene
 		d._veryRareObjectMinLength = Fill(1, 20 * k);
 		d._veryRareObjectMaxLength = Fill(1, 40 * k);
 		d._veryRarefishShakingSpeed = Fill(1, 2f);
-		d._veryRarefishMovingSpeed = Fill(1, 4.5f);
-		d._veryRarestrengthPower = Fill(1, 3.5f);
+		d._veryRarefishMovingSpeed = Fill(1, 4.5f * km);
+		d._veryRarestrengthPower = Fill(1, 3.5f * ks);
 		d._veryRareEscapedTimeRange = Fill(1, 3f);
 		d._veryRareGenTimeDelay = Fill(1, 2f);
 		d._veryRareValueCoinsRange = Fill(1, 120 + 40 * pEnv);
