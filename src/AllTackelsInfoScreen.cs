@@ -110,7 +110,7 @@ public class AllTackelsInfoScreen : GUIItemsManager
 				}
 				else if(mUiManager._ClickedButtonIndex < mUiManager._TotalUnlockedReelsCount )
 				{
-					PlayerPrefs.SetInt("ReelsEqipedIndex", mUiManager._ClickedButtonIndex);
+					PlayerPrefs.SetInt("ReelsEqipedIndex", mUiManager._ClickedButtonIndex - mUiManager._TotalUnlockedRodsCount);
 				}
 				
 				// The equip button switches to the disabled texture once pressed.

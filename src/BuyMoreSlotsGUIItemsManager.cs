@@ -77,9 +77,9 @@ public class BuyMoreSlotsGUIItemsManager : GUIItemsManager
                 case eSelectedType.Buy:
                      // If the player lacks the coins, the coin screen opens instead and nothing is
                      // stored.
-                     if (ScoresManager._instance._TotalCoins >= mHabitatatDataHandler._TankUnlockCost[mHabitatatDataHandler._SelectedTankIndex])
+                     if (ScoresManager._instance._TotalCoins >= mHabitatatDataHandler._ExtraSlotsCost[0])
                      {
-                         ScoresManager._instance.UpdateCoins(-mHabitatatDataHandler._TankUnlockCost[mHabitatatDataHandler._SelectedTankIndex]);
+                         ScoresManager._instance.UpdateCoins(-mHabitatatDataHandler._ExtraSlotsCost[0]);
                          // "SlotsStatus" holds one digit per tank, and CheckTankStatus adds that
                          // digit to the tank's max slots. The string must be longer than
                          // _SelectedTankIndex, or the indexing throws.

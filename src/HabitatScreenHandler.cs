@@ -69,10 +69,11 @@ public class HabitatScreenHandler : MonoBehaviour {
 		mHabitatatDataHandler._HabitatScreenHandler = this;
 		mUiManager._IsFromMainScreen = false;
 		
-		// Filling fish and tank status here means the handler's lists are ready before any row is
-		// drawn.
+		// Filling fish and tank status here means the handler's lists are ready before the rows are
+		// drawn below.
 		mHabitatatDataHandler.GetFishStatus();
 		mHabitatatDataHandler.CheckTankStatus();
+		SetCurrentValues();
 	}
 	
 	/// <summary>

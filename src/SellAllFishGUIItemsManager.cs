@@ -25,13 +25,15 @@ public class SellAllFishGUIItemsManager : GUIItemsManager {
 		for(int i = 0; i < mHabitatDataHandler.GetTotalUnlockedTanks; i++)
 		{
 			// Offset is the selected index times that tank's capacity, so tank 2 with capacity 5
-			// starts at 10. _CatchedFishCost must be at least as long as _CatchedFishIndex.
+			// starts at 10. Each fish is priced by its species, and the total restarts on every
+			// pass so it is counted once.
 			int mIndex = mHabitatDataHandler._SelectedTankIndex * mHabitatDataHandler._finalMaxSlots[mHabitatDataHandler._SelectedTankIndex];
 			mStartIndex = mIndex;
+			mTotalCost = 0;
 
 			for(int j = mIndex; j < mHabitatDataHandler._CatchedFishIndex.Count; j++)
 			{
-				mTotalCost += mHabitatDataHandler._CatchedFishCost[j];
+				mTotalCost += mHabitatDataHandler._CatchedFishCost[mHabitatDataHandler._CatchedFishIndex[j]];
 			}
 			
 			_CostText.text = string.Empty + mTotalCost ;

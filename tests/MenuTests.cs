@@ -128,14 +128,20 @@ public class MenuTests
 		using (Game g = new Game())
 		{
 			g.Do(AddFish("Crappie"));
-			string s = g.Do("send UiManager UpdateCoins 250", "click AquariumButton", "click AddSlotButton1", "wait 1");
+			// The rows show the saved counts as soon as the aquarium opens.
+			Assert.True(Line(Part(g.Do("send UiManager UpdateCoins 250", "click AquariumButton"), "ViewButton1"), "CurrentFishes \"1 /\""));
+			string s = g.Do("click AddSlotButton1", "wait 1");
 			Assert.True(Line(Part(s, "BuyMoreSlotsScreen"), "ExtraSlots \"add 2 more Slots\""));
+			Assert.True(Line(Part(s, "BuyMoreSlotsScreen"), "Cost \"100\""));
 			s = g.Do("click BuyButton", "wait 1");
 			Assert.Equal("200", PlayerPrefs.GetString("SlotsStatus"));
 			Assert.True(Line(Part(s, "ViewButton1"), "TotalFishes \"7\""));
 			Assert.True(Line(Part(s, "ViewButton1"), "CurrentFishes \"1 /\""));
 			Assert.DoesNotContain("AddSlotButton1", s);
-			Assert.True(PlayerPrefs.GetInt("TotalCoins") < 250);
+			Assert.Equal(150, PlayerPrefs.GetInt("TotalCoins"));
+			// Opened again, the capacity with the extra slots is there from the first frame.
+			s = g.Do("click BackButton", "wait 1", "click AquariumButton");
+			Assert.True(Line(Part(s, "ViewButton1"), "TotalFishes \"7\""));
 		}
 	}
 
@@ -187,14 +193,14 @@ public class MenuTests
 	{
 		using (Game g = new Game())
 		{
-			g.Do(AddFish("Crappie", "Koi"));
+			PlayerPrefs.SetInt("UnlockedTanks", 2);
+			g.Do(AddFish("Pumpkinseed", "Crappie", "Crappie"));
 			string s = g.Do("click AquariumButton", "click ViewButton1", "wait 1", "click SellAllFishesButton", "wait 1");
-			string tCost = Part(s, "SellAllFishScreen").Split('\n').First(l => l.Trim().StartsWith("Cost ")).Trim();
-			int tTotal = int.Parse(tCost.Substring(6, tCost.Length - 7));
-			Assert.True(tTotal > 0);
+			// Each fish at its species' price, 15 + 25 + 25, counted once however many tanks are open.
+			Assert.True(Line(Part(s, "SellAllFishScreen"), "Cost \"65\""));
 			s = g.Do("click SellAllButton", "wait 1");
-			Assert.Equal(tTotal, PlayerPrefs.GetInt("TotalCoins"));
-			Assert.Equal(0, PlayerPrefs.GetInt("CFCrappie") + PlayerPrefs.GetInt("CFKoi"));
+			Assert.Equal(65, PlayerPrefs.GetInt("TotalCoins"));
+			Assert.Equal(0, PlayerPrefs.GetInt("CFCrappie") + PlayerPrefs.GetInt("CFPumpkinseed"));
 			Assert.DoesNotContain("Fish0", s);
 			Assert.DoesNotContain("AquariumFish(Clone)", s);
 		}
@@ -237,7 +243,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void EquippingARodFromTackleInfoSavesItAndMovesTheMark()
+	public void EquippingARodOrReelFromTackleInfoSavesItsOwnIndex()
 	{
 		using (Game g = new Game())
 		{
@@ -254,6 +260,13 @@ public class MenuTests
 			Assert.True(Line(Part(s, "Rod1"), "Equiped image:Equiped"));
 			Assert.True(Line(Part(s, "Rod0"), "Name \"Bamboo Rod\""));
 			Assert.False(Line(Part(s, "Rod0"), "Equiped image:Equiped"));
+			// A reel is saved by its place among the reels, after the two rods in the list.
+			PlayerPrefs.SetString("UnlockedReels", "1100");
+			PlayerPrefs.SetInt("TotalUnlockedReels", 2);
+			s = Part(g.Do("click BackButton", "wait 1", "click MyGearButton", "wait 1", "click Tackle3", "wait 1"), "AllTackelsInfoScreen");
+			Assert.True(Line(s, "Name \"Spin Reel\""));
+			g.Do("click EquipeButton");
+			Assert.Equal(1, PlayerPrefs.GetInt("ReelsEqipedIndex"));
 		}
 	}
 
