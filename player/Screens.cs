@@ -10,7 +10,7 @@ public static partial class Scene
 	public static void BuildMenus(GameManager pGame, UiManager pUi, ScreenManager pMain)
 	{
 		// The info pop-ups serve both the gear layer and the store layer.
-		GameObject[] tInfo = { Info("RodInfoScreen"), Info("ReelInfoScreen"), Info("ThreadInfoScreen"), LureInfo() };
+		GameObject[] tInfo = { Info("RodInfoScreen"), ReelInfo(), Info("ThreadInfoScreen"), LureInfo() };
 		pUi._PopupCamera = CameraPrefab("PopupCamera");
 		pUi._MyGearSubScreenManagerObj = ManagerPrefab("MyGearSubScreenManager", Join(tInfo, AllTackelsInfo()));
 		pUi._StoreSubScreenManagerObj = ManagerPrefab("StoreSubScreenManager", Join(tInfo, Info("StoreCoinsScreen")));
@@ -128,6 +128,20 @@ public static partial class Scene
 		tInfo._Name = Text(tInfo.gameObject, "Name");
 		tInfo._Strength = Text(tInfo.gameObject, "Strength");
 		tInfo._Speed = Text(tInfo.gameObject, "Speed");
+		return tInfo.gameObject;
+	}
+
+	static GameObject ReelInfo()
+	{
+		ReelInfoGUIItemsManager tInfo = Screen<ReelInfoGUIItemsManager>("ReelInfoScreen");
+		Button(tInfo.gameObject, "BackButton");
+		tInfo._EquipeButton = Button(tInfo.gameObject, "EquipeButton");
+		tInfo._BuyButton = Button(tInfo.gameObject, "BuyButton");
+		tInfo._ReelImage = Image(tInfo.gameObject, "Image");
+		tInfo._Name = Text(tInfo.gameObject, "Name");
+		tInfo._Strength = Text(tInfo.gameObject, "Strength");
+		tInfo._Speed = Text(tInfo.gameObject, "Speed");
+		tInfo._Cost = Text(tInfo.gameObject, "Cost");
 		return tInfo.gameObject;
 	}
 

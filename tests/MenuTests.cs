@@ -294,20 +294,32 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void SetUnlockedReelsAddsTheReelToMyGearAndTheStore()
+	public void AReelIsBoughtInTheStoreWithEnoughCoinsAndEquippedOntoTheRod()
 	{
 		using (Game g = new Game())
 		{
-			g.Do("send GameManager SetUnlockedReels 1");
+			g.Do("send UiManager UpdateCoins 100", "click PlayButton", "click ShopButton", "wait 1", "click ReelsTab", "wait 1");
+			string s = Part(g.Do("click Reel1", "wait 1"), "ReelInfoScreen");
+			Assert.True(Line(s, "Name \"Spin Reel\""));
+			Assert.True(Line(s, "Strength \"5\""));
+			Assert.True(Line(s, "Speed \"1.5\""));
+			Assert.True(Line(s, "Cost \"200\""));
+			s = g.Do("click BuyButton", "wait 1");
+			Assert.True(Line(s, "StoreCoinsScreen"));
+			Assert.Equal("1000", PlayerPrefs.GetString("UnlockedReels"));
+			Assert.Equal(100, PlayerPrefs.GetInt("TotalCoins"));
+			s = g.Do("click BackButton", "wait 1", "send UiManager UpdateCoins 150", "click Reel1", "wait 1", "click BuyButton");
 			Assert.Equal("1100", PlayerPrefs.GetString("UnlockedReels"));
 			Assert.Equal(2, PlayerPrefs.GetInt("TotalUnlockedReels"));
-			string s = g.Do("click MyGearButton", "wait 1", "click ReelButtton", "wait 1");
-			Assert.True(Line(Part(s, "Reel1"), "Name \"Spin Reel\""));
-			Assert.True(Line(Part(s, "Reel0"), "Equiped image:Equiped"));
-			s = g.Do("click BackButton", "wait 1", "click PlayButton", "click ShopButton", "wait 1", "click ReelsTab", "wait 1");
-			Assert.True(Line(Part(s, "Reel1"), "Name \"Spin Reel\""));
+			Assert.Equal(50, PlayerPrefs.GetInt("TotalCoins"));
 			Assert.False(Line(Part(s, "Reel1"), "Lock image:Lock"));
-			Assert.True(Line(Part(s, "Reel2"), "Lock image:Lock"));
+			Assert.True(Line(Part(s, "ReelInfoScreen"), "EquipeButton image:EquipeButton [button]"));
+			Assert.DoesNotContain("BuyButton", Part(s, "ReelInfoScreen"));
+			g.Do("click EquipeButton", "wait 1");
+			Assert.Equal(1, PlayerPrefs.GetInt("ReelsEqipedIndex"));
+			s = g.Do("click BackButton", "wait 1", "click Env0", "click Water", "wait 2", "press Water", "wait 0.5");
+			Assert.True(Line(s, "ReelModel texture:Spin Reel"));
+			g.Do("release");
 		}
 	}
 
