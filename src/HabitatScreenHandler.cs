@@ -69,10 +69,7 @@ public class HabitatScreenHandler : MonoBehaviour {
 		mHabitatatDataHandler._HabitatScreenHandler = this;
 		mUiManager._IsFromMainScreen = false;
 		
-		// Filling fish and tank status here means the handler's lists are ready before the rows are
-		// drawn below.
-		mHabitatatDataHandler.GetFishStatus();
-		mHabitatatDataHandler.CheckTankStatus();
+		// The rows are drawn on opening; SetCurrentValues fills fish and tank status first.
 		SetCurrentValues();
 	}
 	
