@@ -206,8 +206,8 @@ public class EventHandler : MonoBehaviour
             _currentFish.transform.position = Vector3.MoveTowards(_currentFish.transform.position, _FishTargetObj.position, mFishMomentSpeed * Time.deltaTime);
              
             // The speed falls by 2 every frame, not per second, so the lift slows with frame
-            // count: after 25 frames it is 50.
-            mFishMomentSpeed -= 2f;
+            // count: after 25 frames it is 50. It stops falling at 10, so a long lift still arrives.
+            mFishMomentSpeed = Mathf.Max(mFishMomentSpeed - 2f, 10f);
            
             // Vector3.Equals compares exactly. MoveTowards returns the target itself once it is
             // within one step, so this matches on arrival.

@@ -49,6 +49,7 @@ public class Fish : MonoBehaviour
 	public GameObject _StrikeObj;
 	private bool mIsFirstTime;
 	private int mThrowAnmCounter;
+	private bool mIsEnabledBeforePause;
 
 	private Transform mgChild;
 	
@@ -193,12 +194,14 @@ public class Fish : MonoBehaviour
 	/// <summary>
 	/// Pause time is stored here; resume turns it into the paused duration, which is added to the 2
 	/// s state timers. For example, pausing at 10 s and resuming at 13 s makes the next change wait
-	/// 5 s.
+	/// 5 s; a second pause in the same state adds its own length. Resume enables the component only
+	/// if it was enabled when paused.
 	/// </summary>
 	public void pause ()
 	{
-		mafterPauseTime = Time.time;
+		mafterPauseTime = Time.time - mafterPauseTime;
 		mFishPauseTime = Time.time;
+		mIsEnabledBeforePause = this.enabled;
 		this.enabled = false;
 		
 	}
@@ -206,7 +209,7 @@ public class Fish : MonoBehaviour
 	public void resume ()
 	{
 		mafterPauseTime = Time.time - mafterPauseTime;
-		this.enabled = true;
+		this.enabled = mIsEnabledBeforePause;
 	}
 	
 	public void deleteObject ()
@@ -334,8 +337,8 @@ public class Fish : MonoBehaviour
 					_ReelManager._fishStrength = _StrengthPower;
 					
 					
-					// Vibrate lasts at least 2 s plus any paused time. The first exit always runs;
-					// later exits need the fish to be more than 1 unit from the side target.
+					// Vibrate lasts at least 2 s plus any paused time. The first exit of each strike
+					// always runs; later exits need the fish to be more than 1 unit from the side target.
 					if ((Time.time - mdelay) > 2 + mafterPauseTime) {
 						if (msetOneTime == 0) {
 							
@@ -586,6 +589,7 @@ public class Fish : MonoBehaviour
 		_StrengthPower = LevelEditor._insatnce._ObjectStrengthPower;
 		_FishShakeSpeed = LevelEditor._insatnce._fishShakedSpeed;
 		mcounter = 0;
+		msetOneTime = 0;
 		_ReelRotate = false;
 		mafterPauseTime = 0;
 		mFishPauseTime = 0;

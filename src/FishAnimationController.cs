@@ -17,7 +17,7 @@ public class FishAnimationController : MonoBehaviour
     {
         _instance = this;
 
-        animation["Swim"].speed = _AnimationSpeed * Time.deltaTime;
+        animation["Swim"].speed = _AnimationSpeed;
 
         mangle = transform.localEulerAngles;
     }
@@ -29,9 +29,7 @@ public class FishAnimationController : MonoBehaviour
 
     private void PlaySwimAnm()
     {
-        // Multiplying by Time.deltaTime ties playback speed to frame time: at 60 fps, 11.2 ×
-        // 0.0167 ≈ 0.19 of normal speed.
-        animation["Swim"].speed = _AnimationSpeed * Time.deltaTime;
+        animation["Swim"].speed = _AnimationSpeed;
       
         animation.Play("Swim");
     }

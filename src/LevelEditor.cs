@@ -167,12 +167,10 @@ public class LevelEditor : MonoBehaviour
 		#region fishCathingCode
 		if (_CatchingObjectType == eCatchingObjectType.TreasureObject) {
 			
-			// Only empty is guarded. Index 3 is fixed, so the treasure array needs at least four
-			// entries.
 			if (_levelGen [pIlevel]._object [pIObjectNo]._TreasureObject.Length > 0) {
-				pIntRandomSelectionObject = 3;
+				pIntRandomSelectionObject = Random.Range (0, _levelGen [pIlevel]._object [pIObjectNo]._TreasureObject.Length);
 				// _FishIndex is a flat index over all tiers in the order very common, common,
-				// rare, very rare. Treasure uses the raw index 3.
+				// rare, very rare. Treasure uses its own index.
 				EventHandler._instances.mCatchedFishHandler._FishIndex = pIntRandomSelectionObject;
 
 				if (_levelGen [pIlevel]._object [pIObjectNo]._TreasureObject [pIntRandomSelectionObject] != null) {
@@ -285,7 +283,7 @@ public class LevelEditor : MonoBehaviour
 					
 					
 					_levelGen [pIlevel]._object [pIObjectNo]._fishCatchChance = ObjectData.efishCatchingStatus.Rare;
-					
+					mBObjectSelected = true;
 					
 				} else {
 					
@@ -300,6 +298,7 @@ public class LevelEditor : MonoBehaviour
 				if (_levelGen [pIlevel]._object [pIObjectNo]._veryRareObject [pIntRandomSelectionObject] != null) {
 					
 					_levelGen [pIlevel]._object [pIObjectNo]._fishCatchChance = ObjectData.efishCatchingStatus.VeryRare;
+					mBObjectSelected = true;
 				} else {
 					
 					return;
@@ -460,18 +459,18 @@ public class LevelEditor : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Stores the pause start time. Disabling the component stops Update, so the catch cannot fire
-	/// while paused.
+	/// Stores the pause start time less the pauses so far. Disabling the component stops Update, so
+	/// the catch cannot fire while paused.
 	/// </summary>
 	public void paused ()
 	{
-		mafterPauseTime = Time.time;
+		mafterPauseTime = Time.time - mafterPauseTime;
 		enabled = false;
 	}
 
 	public void resumed ()
 	{
-		// Turns the stored start time into the pause length, which Update adds to the delay.
+		// Turns the stored time into the length of all pauses so far, which Update adds to the delay.
 		mafterPauseTime = Time.time - mafterPauseTime;
 		enabled = true;
 	}

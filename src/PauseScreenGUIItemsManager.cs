@@ -53,11 +53,12 @@ public class PauseScreenGUIItemsManager : GUIItemsManager {
 	}
 
     /// <summary>
-    /// Behaves like the Home button except that it does not hide the rod object.
+    /// Behaves like the Home button.
     /// </summary>
     public override void OnBackButton()
     {
         EventHandler._instances.resetAllGamePlay();
+        EventHandler._instances._rodmoment.gameObject.SetActive(false);
         GameManager._instances.mLevelProgressBarController.DeactivateLevelBar();
         mSelectedState = eSelectedState.Home;
         EnvironmentActivateHandler._Instance.DeactivateEnvironment();

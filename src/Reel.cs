@@ -499,6 +499,7 @@ public class Reel : MonoBehaviour {
             mIsFishStrengthDecreasing = false;
 
             this._currentPoint = _currentwayPoint[0];
+            this.mcounter = 0;
         }
     }
 

@@ -44,6 +44,9 @@ public class GameplayTests
 			s = g.Do("wait 2");
 			Assert.Contains("HookHint \"PRESS NOW TO HOOK THE FISH!\"", s);
 			Assert.Contains("Bubbles", s);
+			Assert.Equal(11.2f, FishAnimationController._instance.animation["Swim"].speed);
+			// A lift ten times as long still reaches its end.
+			GameObject.Find("LiftEnd").transform.position += new Vector3(0, 90, 0);
 			s = g.Do("press Water", "wait 7", "release");
 			string tName = Regex.Match(s, "FishName \"(.*)\"").Groups[1].Value;
 			Assert.Contains(tName, Names(2));
@@ -247,11 +250,18 @@ public class GameplayTests
 			s = g.Do("wait 5", "click ResumeButton");
 			Assert.Contains("PauseButton", s);
 			Assert.DoesNotContain("HookHint", s);
+			// The fish waits for the bite, and a second pause holds it as long again.
+			Assert.Equal(Fish.eFishLiveSate.Live, EventHandler._instances._fishScript._FishLiveState);
+			Assert.DoesNotContain("HookHint", g.Do("wait 0.3", "click PauseButton", "wait 2", "click ResumeButton"));
 			Assert.Contains("HookHint", g.Do("wait 1.2"));
-			s = g.Do("click PauseButton", "click HomeButton", "wait 1");
-			Assert.Contains("PlayButton", s);
-			Assert.DoesNotContain("LevelBar", s);
-			Assert.DoesNotContain("Water", s);
+			foreach (string tHome in new[] { "click HomeButton", "key escape" })
+			{
+				s = g.Do("click PauseButton", tHome, "wait 1");
+				Assert.Contains("PlayButton", s);
+				Assert.DoesNotContain("LevelBar", s);
+				Assert.DoesNotContain("Water", s);
+				g.Do("click PlayButton", "click Env0");
+			}
 		}
 	}
 

@@ -53,6 +53,7 @@ public class RuleTests
 		using (Game g = new Game())
 		{
 			ObjectData d = Data(2);
+			GameObject[] tRare = d._rareObject;
 			d._rareObject = d._veryRareObject = new GameObject[0];
 			List<Tier> tTiers = Casts(2, 200);
 			Assert.Equal("Common VeryCommon", Seen(tTiers));
@@ -67,6 +68,14 @@ public class RuleTests
 			tTiers = Casts(2, 40);
 			Assert.Equal("None Common", Seen(tTiers));
 			Assert.Equal(100 - tTiers.Count(t => t == Tier.Common), PlayerPrefs.GetInt("EnergyCount"));
+			// Only the rare tier left: every roll takes the rare fish with its own stats.
+			d._verycommonObject = d._commonObject = new GameObject[0];
+			d._rareObject = tRare;
+			for (int i = 0; i < 10; i++)
+			{
+				Assert.Equal(Tier.Rare, Casts(2, 1)[0]);
+				Assert.Equal(d._rarefishName[0], LevelEditor._insatnce._currentFishName);
+			}
 		}
 	}
 
@@ -111,15 +120,18 @@ public class RuleTests
 		{
 			GameManager._instances._IsFirstTime = false;
 			int[] tPerCycle = new int[40];
+			HashSet<string> tTreasures = new HashSet<string>();
 			for (int i = 0; i < 11 * tPerCycle.Length; i++)
 			{
 				LevelEditor._insatnce.CurrentData(2, 0);
 				if (LevelEditor._insatnce._CatchingObjectType == LevelEditor.eCatchingObjectType.TreasureObject)
 				{
 					tPerCycle[i / 11]++;
+					tTreasures.Add(LevelEditor._insatnce._currentFishName);
 				}
 			}
 			Assert.Equal(4, tPerCycle.Max());
+			Assert.Equal(Data(2)._TreasureObjectName.Length, tTreasures.Count);
 			Assert.True(tPerCycle.Count(n => n == 4) > 5);
 		}
 	}
@@ -205,6 +217,9 @@ public class RuleTests
 				Assert.Equal(Fish.eFishLiveSate.Live, r._FishScript._FishLiveState);
 				Assert.DoesNotContain("FishCaughtScreen", g.Do("wait 1"));
 				Assert.True(r._fishStrengthScallingBar.localScale.x > 0.5f);
+				// Held again, the revived fish swims its waypoints once more.
+				g.Do("press Water");
+				Assert.Same(r._currentwayPoint[0], r._currentPoint);
 			}
 		}
 	}
