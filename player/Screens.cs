@@ -191,7 +191,8 @@ public static partial class Scene
 		HabitatScreenDataHandler tData = pUi.GetComponent<HabitatScreenDataHandler>();
 		tData._MainScreenManager = pMain;
 		tData._TankMaxSlots = new int[] { 5, 10, 15 };
-		tData._TankUnlockCost = new int[] { 200, 400, 600 };
+		// By tank, as the unlock buttons select them; the first tank is never bought.
+		tData._TankUnlockCost = new int[] { 0, 200, 400 };
 		tData._ExtraSlots = new int[] { 2, 2, 2 };
 		tData._ExtraSlotsCost = new int[] { 100, 100, 100 };
 		tData._CurrentFishesCount = new int[tTanks];

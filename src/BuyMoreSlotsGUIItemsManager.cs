@@ -67,7 +67,8 @@ public class BuyMoreSlotsGUIItemsManager : GUIItemsManager
 
     public override void OnExitAnimationCompleted()
     {
-
+        // Main input is re-enabled first, so that the coin screen below can turn it off again.
+        GameManager._instances._MainScreenManager.EnableInput();
         switch (mSelectedType)
         {
             case eSelectedType.Back:
@@ -76,10 +77,9 @@ public class BuyMoreSlotsGUIItemsManager : GUIItemsManager
                 break;
                 case eSelectedType.Buy:
                      // If the player lacks the coins, the coin screen opens instead and nothing is
-                     // stored.
+                     // stored. Coins are taken only when the slots are added.
                      if (ScoresManager._instance._TotalCoins >= mHabitatatDataHandler._ExtraSlotsCost[0])
                      {
-                         ScoresManager._instance.UpdateCoins(-mHabitatatDataHandler._ExtraSlotsCost[0]);
                          // "SlotsStatus" holds one digit per tank, and CheckTankStatus adds that
                          // digit to the tank's max slots. The string must be longer than
                          // _SelectedTankIndex, or the indexing throws.
@@ -93,6 +93,7 @@ public class BuyMoreSlotsGUIItemsManager : GUIItemsManager
                          // For example, a base of 10 becomes 12.
                          if (tempCheckStatus == 0)
                          {
+                             ScoresManager._instance.UpdateCoins(-mHabitatatDataHandler._ExtraSlotsCost[0]);
                              tempSlotsStatusArray[mHabitatatDataHandler._SelectedTankIndex] = '2';
                              string finalString ="";
                              // Joins the chars back into one string, with the same result as new
@@ -112,6 +113,7 @@ public class BuyMoreSlotsGUIItemsManager : GUIItemsManager
                          GameManager._instances._IsCoinScreenFromHabitat = true;
                          GameManager._instances._MainScreenManager.DisableInput();
                          GameManager._instances.LoadHabitatCoinsScreen();
+                         mHabitatatDataHandler.EnableHabitatScreenManagerInput();
                      }
                       Destroy(mCam);
                 break;
@@ -119,8 +121,7 @@ public class BuyMoreSlotsGUIItemsManager : GUIItemsManager
             default:
                 break;
         }
-        // Runs for every choice: main input is re-enabled and the unlock popup flag is cleared.
-        GameManager._instances._MainScreenManager.EnableInput();
+        // Runs for every choice: the unlock popup flag is cleared.
         mHabitatatDataHandler._IsUnlockTankScreenActived = false;
     }
 

@@ -66,6 +66,8 @@ public class BuyTankGUIItemsManager : GUIItemsManager {
 	/// </summary>
 	public override void OnExitAnimationCompleted ()
 	{
+		// Main input comes back first, so that the coin screen below can turn it off again.
+		GameManager._instances._MainScreenManager.EnableInput();
 		switch (mSelectedType){
 		
 		case eSelectedType.Back:
@@ -84,6 +86,7 @@ public class BuyTankGUIItemsManager : GUIItemsManager {
 			}
 			else
 			{
+				GameManager._instances._MainScreenManager.DisableInput();
 				GameManager._instances.LoadHabitatCoinsScreen();
 				mHabitatatDataHandler.EnableHabitatScreenManagerInput();
 			}
@@ -95,10 +98,7 @@ public class BuyTankGUIItemsManager : GUIItemsManager {
 			break;
 		}
 		
-		// Runs for every choice, restoring main input and clearing the flag so the selection back
-		// button works again.
-		GameManager._instances._MainScreenManager.EnableInput();
-		
+		// Runs for every choice, clearing the flag so the selection back button works again.
 		mHabitatatDataHandler._IsUnlockTankScreenActived = false;
 	}
 	

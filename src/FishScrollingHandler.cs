@@ -151,7 +151,8 @@ public class FishScrollingHandler : MonoBehaviour {
 
         /// <summary>
         /// Destroys every child row and rebuilds from the current caught list. Destroy takes effect
-        /// at the end of the frame, so old and new rows coexist until then.
+        /// at the end of the frame, so old and new rows coexist until then; the menu items hold only
+        /// the new rows.
         /// </summary>
         public void DestroyAll()
     {
@@ -161,6 +162,7 @@ public class FishScrollingHandler : MonoBehaviour {
           Destroy(child.gameObject);
           
         }
+        transform.GetComponent<Scrolling>()._menuItems = new GameObject[0];
         StartCreatingUiEvent();
     }
 
@@ -178,8 +180,8 @@ public class FishScrollingHandler : MonoBehaviour {
                if (item.name == "Fish" + i)
                {
                    print("i i");
-                   FishDescription();
                    mHabitatDataHandler._FishSelectedIndex = i;
+                   FishDescription();
                }
            }
             GameManager._instances._SoundSFX.SetSfx("Click");
@@ -188,7 +190,7 @@ public class FishScrollingHandler : MonoBehaviour {
 
        void FishDescription()
        {
-           if (mHabitatDataHandler._FishSelectedIndex <= mHabitatDataHandler._CatchedFishIndex.Count)
+           if (mHabitatDataHandler._FishSelectedIndex < mHabitatDataHandler._CatchedFishIndex.Count)
            {
                mHabitatDataHandler.LoadFishDescription();
            }

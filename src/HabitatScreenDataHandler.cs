@@ -179,15 +179,13 @@ public class HabitatScreenDataHandler : MonoBehaviour
 
             }
       
-mTotalSlots = 50;
-        
     }
 
     public void AddFishToTank(string pName)
     {
-        CheckTankStatus();
-        // A fish is stored only while the caught count is below mTotalSlots. The lists are
-        // refreshed either way.
+        CheckAllFishesInTank();
+        // A fish is stored only while the caught count is below mTotalSlots, the capacity of the
+        // unlocked tanks. The lists are refreshed either way.
         if (_CatchedFishIndex.Count < mTotalSlots)
         {
             PlayerPrefs.SetInt("CF" + pName, PlayerPrefs.GetInt("CF" + pName) + 1);
@@ -245,6 +243,7 @@ mTotalSlots = 50;
             {
                 Destroy(mMainMenuFishes[i].gameObject);
             }
+            mMainMenuFishes.Clear();
 
         }
 

@@ -240,14 +240,14 @@ public class HabitatScreenHandler : MonoBehaviour {
 		
 		else if(item.name == "TankUnlockButton2")
 		{
-			mHabitatatDataHandler._SelectedTankIndex = 0;
+			mHabitatatDataHandler._SelectedTankIndex = 1;
 			UnlockTank();
 			
 		}
 		
 		else if(item.name == "TankUnlockButton3")
 		{
-			mHabitatatDataHandler._SelectedTankIndex = 1;
+			mHabitatatDataHandler._SelectedTankIndex = 2;
 			UnlockTank();
 			
 		}
@@ -393,9 +393,9 @@ public class HabitatScreenHandler : MonoBehaviour {
 	
 	/// <summary>
 	/// Writes the "n /" count text for one tank. Tank 0 shows the smaller of caught fish and its
-	/// capacity and saves that to "Tank0Fishes". For a later tank, mTotalSlots holds only that
-	/// tank's capacity because it is reset after every call. Example with capacities 5 and 8 and 7
-	/// caught: tank 1 shows 7 - 5 = "2 /".
+	/// capacity and saves that to "Tank0Fishes". The tanks are drawn in order, and mTotalSlots
+	/// adds up the capacities up to this tank. Example with capacities 5 and 8 and 12 caught: tank 1
+	/// shows 12 - 5 = "7 /".
 	/// </summary>
 	void SetFishTankValues(int pTankIndex)
 	{
@@ -421,16 +421,16 @@ public class HabitatScreenHandler : MonoBehaviour {
 		case 1:
 			mTotalSlots = mTotalSlots + mHabitatatDataHandler._finalMaxSlots[pTankIndex];
 			
-			// With fewer caught fish than the previous tank's capacity, this tank's text is left
+			// With fewer caught fish than the earlier tanks hold, this tank's text is left
 			// unchanged.
-			if(mHabitatatDataHandler._CatchedFishIndex.Count >= mHabitatatDataHandler._finalMaxSlots[pTankIndex - 1])
+			if(mHabitatatDataHandler._CatchedFishIndex.Count >= mTotalSlots - mHabitatatDataHandler._finalMaxSlots[pTankIndex])
 			{
 				if(mHabitatatDataHandler._CatchedFishIndex.Count > mTotalSlots)
 				{
-					_CurrentFishesCount[pTankIndex].text = mTotalSlots + " /";
+					_CurrentFishesCount[pTankIndex].text = mHabitatatDataHandler._finalMaxSlots[pTankIndex] + " /";
 				}
 				else{
-					_CurrentFishesCount[pTankIndex].text  = (mHabitatatDataHandler._CatchedFishIndex.Count - mHabitatatDataHandler._finalMaxSlots[pTankIndex - 1]) +" /";
+					_CurrentFishesCount[pTankIndex].text  = (mHabitatatDataHandler._CatchedFishIndex.Count - (mTotalSlots - mHabitatatDataHandler._finalMaxSlots[pTankIndex])) +" /";
 				}
 			}
 			break;
@@ -439,14 +439,14 @@ public class HabitatScreenHandler : MonoBehaviour {
 			
 			mTotalSlots = mTotalSlots + mHabitatatDataHandler._finalMaxSlots[pTankIndex];
 			
-			if(mHabitatatDataHandler._CatchedFishIndex.Count >= mHabitatatDataHandler._finalMaxSlots[pTankIndex - 1])
+			if(mHabitatatDataHandler._CatchedFishIndex.Count >= mTotalSlots - mHabitatatDataHandler._finalMaxSlots[pTankIndex])
 			{
 				if(mHabitatatDataHandler._CatchedFishIndex.Count > mTotalSlots)
 				{
-					_CurrentFishesCount[pTankIndex].text = mTotalSlots + " /";
+					_CurrentFishesCount[pTankIndex].text = mHabitatatDataHandler._finalMaxSlots[pTankIndex] + " /";
 				}
 				else{
-					_CurrentFishesCount[pTankIndex].text  = (mHabitatatDataHandler._CatchedFishIndex.Count - mHabitatatDataHandler._finalMaxSlots[pTankIndex - 1]) +" /";
+					_CurrentFishesCount[pTankIndex].text  = (mHabitatatDataHandler._CatchedFishIndex.Count - (mTotalSlots - mHabitatatDataHandler._finalMaxSlots[pTankIndex])) +" /";
 				}
 			}
 			break;
@@ -461,23 +461,19 @@ public class HabitatScreenHandler : MonoBehaviour {
 			
 			mTotalSlots = mTotalSlots + mHabitatatDataHandler._finalMaxSlots[pTankIndex];
 			
-			if(mHabitatatDataHandler._CatchedFishIndex.Count >= mHabitatatDataHandler._finalMaxSlots[pTankIndex - 1])
+			if(mHabitatatDataHandler._CatchedFishIndex.Count >= mTotalSlots - mHabitatatDataHandler._finalMaxSlots[pTankIndex])
 			{
 				if(mHabitatatDataHandler._CatchedFishIndex.Count > mTotalSlots)
 				{
-					_CurrentFishesCount[pTankIndex].text = mTotalSlots + " /";
+					_CurrentFishesCount[pTankIndex].text = mHabitatatDataHandler._finalMaxSlots[pTankIndex] + " /";
 				}
 				else{
-					_CurrentFishesCount[pTankIndex].text  = (mHabitatatDataHandler._CatchedFishIndex.Count - mHabitatatDataHandler._finalMaxSlots[pTankIndex - 1]) +" /";
+					_CurrentFishesCount[pTankIndex].text  = (mHabitatatDataHandler._CatchedFishIndex.Count - (mTotalSlots - mHabitatatDataHandler._finalMaxSlots[pTankIndex])) +" /";
 				}
 			}
 			break;
 			
 		}
-		
-		
-		// Reset so the next call starts from zero.
-		mTotalSlots = 0;
 		
 	}
 	

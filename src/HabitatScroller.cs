@@ -139,8 +139,8 @@ public class HabitatScroller : CScrollView
            {
                if (item.name == "Fish" + i)
                {
-                   FishDescription();
                    mHabitatDataHandler._FishSelectedIndex = i;
+                   FishDescription();
                }
            }
             GameManager._instances._SoundSFX.SetSfx("Click");
@@ -148,7 +148,7 @@ public class HabitatScroller : CScrollView
        }
        /// <summary>
        /// Rebuilds the rows from the caught list. The old children disappear only at the end of the
-       /// frame.
+       /// frame; the menu items hold only the new rows.
        /// </summary>
        public void DestroyAll()
     {
@@ -158,12 +158,13 @@ public class HabitatScroller : CScrollView
           Destroy(child.gameObject);
           
         }
+        transform.GetComponent<HabitatScroller>()._menuItems = new GameObject[0];
         StartCreatingUiEvent();
     }
 
        void FishDescription()
        {
-           if (mHabitatDataHandler._FishSelectedIndex <= mHabitatDataHandler._CatchedFishIndex.Count)
+           if (mHabitatDataHandler._FishSelectedIndex < mHabitatDataHandler._CatchedFishIndex.Count)
            {
                mHabitatDataHandler.LoadFishDescription();
            }

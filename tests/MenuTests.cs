@@ -108,17 +108,24 @@ public class MenuTests
 	{
 		using (Game g = new Game())
 		{
-			g.Do(AddFish("Bluegill", "Bluegill", "Bluegill", "Koi", "Koi", "Chub", "Chub"));
-			string s = g.Do("send UiManager UpdateCoins 250", "click AquariumButton", "click TankUnlockButton2", "wait 1");
+			PlayerPrefs.SetInt("CFBluegill", 12);
+			string s = g.Do("send UiManager UpdateCoins 650", "click AquariumButton", "click TankUnlockButton2", "wait 1");
 			Assert.True(Line(Part(s, "BuyTankScreen"), "Cost \"200\""));
 			s = g.Do("click BuyButton", "wait 1");
 			Assert.Equal(2, PlayerPrefs.GetInt("UnlockedTanks"));
-			Assert.Equal(50, PlayerPrefs.GetInt("TotalCoins"));
+			Assert.Equal(450, PlayerPrefs.GetInt("TotalCoins"));
 			Assert.False(Line(s, "TankUnlockButton2 image:TankUnlockButton2 [button]"));
-			// Tank 1 holds its 5, the other 2 overflow into tank 2.
+			// Tank 1 holds its 5, the other 7 overflow into tank 2.
 			Assert.True(Line(Part(s, "ViewButton1"), "CurrentFishes \"5 /\""));
-			Assert.True(Line(Part(s, "ViewButton2"), "CurrentFishes \"2 /\""));
+			Assert.True(Line(Part(s, "ViewButton2"), "CurrentFishes \"7 /\""));
 			Assert.True(Line(Part(s, "ViewButton2"), "TotalFishes \"10\""));
+			// With 20 fish and a third tank, the first two are full and the third holds the last 5.
+			PlayerPrefs.SetInt("CFKoi", 8);
+			Assert.True(Line(Part(g.Do("click TankUnlockButton3", "wait 1"), "BuyTankScreen"), "Cost \"400\""));
+			s = g.Do("click BuyButton", "wait 1");
+			Assert.Equal(50, PlayerPrefs.GetInt("TotalCoins"));
+			Assert.True(Line(Part(s, "ViewButton2"), "CurrentFishes \"10 /\""));
+			Assert.True(Line(Part(s, "ViewButton3"), "CurrentFishes \"5 /\""));
 		}
 	}
 
@@ -154,12 +161,16 @@ public class MenuTests
 		{
 			string s = g.Do("send UiManager UpdateCoins 50", "click AquariumButton", "click " + pButton, "wait 1", "click BuyButton", "wait 1");
 			Assert.True(Line(s, "Message \"NOT ENOUGH COINS\""));
+			Assert.True(UiManager._instance.GetComponent<HabitatScreenDataHandler>()._HabitatScreenHandler.GetComponent<Scrolling>().enabled);
+			// The aquarium behind takes no clicks until the notice is closed.
+			Assert.DoesNotContain("AquariumFishSelectionScreen", g.Do("click ViewButton1", "wait 1"));
 			Assert.Equal(50, PlayerPrefs.GetInt("TotalCoins"));
 			Assert.Equal(1, PlayerPrefs.GetInt("UnlockedTanks"));
 			Assert.Equal("000", PlayerPrefs.GetString("SlotsStatus"));
 			s = g.Do("click BackButton", "wait 1");
 			Assert.DoesNotContain("NOT ENOUGH COINS", s);
 			Assert.True(Line(s, "HabitatScreen"));
+			Assert.Contains("AquariumFishSelectionScreen", g.Do("click ViewButton1", "wait 1"));
 		}
 	}
 
@@ -183,6 +194,7 @@ public class MenuTests
 			s = g.Do("click SellButton", "wait 1");
 			Assert.Equal(tCoins + 25, PlayerPrefs.GetInt("TotalCoins"));
 			Assert.Equal(0, PlayerPrefs.GetInt("CFCrappie"));
+			Assert.Empty(UiManager._instance.GetComponent<HabitatScreenDataHandler>().mFishScrollingHandler._menuItems);
 			Assert.DoesNotContain("Fish0", s);
 			Assert.DoesNotContain("AquariumFish(Clone)", s);
 		}
@@ -195,7 +207,9 @@ public class MenuTests
 		{
 			PlayerPrefs.SetInt("UnlockedTanks", 2);
 			g.Do(AddFish("Pumpkinseed", "Crappie", "Crappie"));
-			string s = g.Do("click AquariumButton", "click ViewButton1", "wait 1", "click SellAllFishesButton", "wait 1");
+			// The last row was looked at before the sale.
+			g.Do("click AquariumButton", "click ViewButton1", "wait 1", "click Fish2", "wait 1", "click BackButton", "wait 1");
+			string s = g.Do("click SellAllFishesButton", "wait 1");
 			// Each fish at its species' price, 15 + 25 + 25, counted once however many tanks are open.
 			Assert.True(Line(Part(s, "SellAllFishScreen"), "Cost \"65\""));
 			s = g.Do("click SellAllButton", "wait 1");
@@ -203,6 +217,10 @@ public class MenuTests
 			Assert.Equal(0, PlayerPrefs.GetInt("CFCrappie") + PlayerPrefs.GetInt("CFPumpkinseed"));
 			Assert.DoesNotContain("Fish0", s);
 			Assert.DoesNotContain("AquariumFish(Clone)", s);
+			// A fish caught since is the one the first row describes.
+			g.Do(AddFish("Koi"));
+			s = g.Do("click BackButton1", "wait 1", "click ViewButton1", "wait 1", "click Fish0", "wait 1");
+			Assert.True(Line(Part(s, "FishDescriptionScreen"), "Name \"Koi\""));
 		}
 	}
 

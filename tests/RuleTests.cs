@@ -312,7 +312,7 @@ public class RuleTests
 
 	[Theory]
 	[InlineData(0, 1)]
-	[InlineData(15, 60)]
+	[InlineData(2, 8)]
 	public void SavingIntoAFullAquariumKeepsTheFishOut(int pEach, int pAfter)
 	{
 		using (Game g = new Game())
@@ -323,8 +323,7 @@ public class RuleTests
 			{
 				PlayerPrefs.SetInt(tKey, pEach);
 			}
-			// The aquarium counts the fish it holds when it opens.
-			Assert.Contains("MainScreen", g.Do("click AquariumButton", "wait 1", "click BackButton", "wait 1"));
+			// The first tank holds 5: the saved fish are counted at the save.
 			Assert.Contains("FishCaughtScreen", g.Do("click PlayButton", "click Env0", "click Water", "wait 2", "press Water", "wait 5", "release"));
 			g.Do("click SaveButton", "wait 1");
 			Assert.Equal(pAfter, tKeys.Sum(k => PlayerPrefs.GetInt(k)));
