@@ -161,8 +161,9 @@ public class GuiScroll : MonoBehaviour {
 		mbIsMove = true;
 		mfTimeCount = 0;
 		// Snap speed grows with drag length. _Speed 2 and a 0.5 drag give 1 per second, which is a
-		// one-second snap.
-		mfSetSpeed = _Speed * Mathf.Abs(mfDiff);
+		// one-second snap. Drags shorter than the page threshold, taps included, snap as one of
+		// that length.
+		mfSetSpeed = _Speed * Mathf.Max(Mathf.Abs(mfDiff), miMaxDistance);
 
 
 	}

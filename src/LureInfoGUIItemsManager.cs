@@ -152,10 +152,11 @@ public class LureInfoGUIItemsManager : GUIItemsManager
 				}
 				else
 				{
-					// Without enough coins the popup closes, and mBuySelected makes the exit
-					// handler open the coins store.
+					// Without enough coins the popup closes and is destroyed, and mBuySelected
+					// makes the exit handler open the coins store.
 					mBuySelected = true;
 					State = eGUI_ITEMS_MANAGER_STATE.Exiting;
+					onExitCompleteCallBack = SelfDestroy;
 				}
 			}
 		}

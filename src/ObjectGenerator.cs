@@ -57,15 +57,16 @@ public class ObjectGenerator : MonoBehaviour {
         mfScreenWidth = Screen.width /1024.0f ;
         mfScreenHeight = Screen.height / 768.0f ;
         _cam.rect = _camRect;
-        LoadObject();
        
         width = Screen.width;
         height = Screen.height;
         
         Debug.Log("width " + Screen.width + " Height " + Screen.height);
-        // Aspect relative to 4:3, e.g. 1024x768 gives 1.0 and 1280x720 gives 1.333.
+        // Aspect relative to 4:3, e.g. 1024x768 gives 1.0 and 1280x720 gives 1.333. The objects
+        // are laid out with it.
         ratio = width / height * .75f;
         Debug.Log("ratio " + ratio );
+        LoadObject();
 	}
 	
 	void Update () {

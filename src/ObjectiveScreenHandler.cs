@@ -179,12 +179,12 @@ public class ObjectiveScreenHandler : MonoBehaviour
 			}
 			
 			// Environment 0 counts an achievement only when every objective is claimed. The other
-			// environments also count the halfway point through CheckAchievements.
-			if(mCompletedObjectsCount == _ObjectiveCompletedImgs.Length)
+			// environments also count the halfway point through CheckAchievements. Each is counted
+			// once: the claimed count it was counted at is kept per environment.
+			if(mCompletedObjectsCount == _ObjectiveCompletedImgs.Length && PlayerPrefs.GetInt("AchievementCountedAt" + mLevelEditor._EnvironmentId) != mCompletedObjectsCount)
 			{
-				// The total grows on every run where the condition holds, each time this screen
-				// starts.
 				PlayerPrefs.SetInt("TotalNoOfAchievements" , (PlayerPrefs.GetInt("TotalNoOfAchievements")) + 1);
+				PlayerPrefs.SetInt("AchievementCountedAt" + mLevelEditor._EnvironmentId, mCompletedObjectsCount);
 			}
 		break;
 		
@@ -357,17 +357,24 @@ public class ObjectiveScreenHandler : MonoBehaviour
 	}
 	/// <summary>
 	/// Compares against claimed objectives only. With 10 objectives, reaching 5 or 10 adds one
-	/// achievement each. Integer division means 7 objectives trigger the halfway point at 3.
+	/// achievement each. Integer division means 7 objectives trigger the halfway point at 3. A
+	/// point already counted at this claimed count is not counted again on a later visit.
 	/// </summary>
 	void CheckAchievements()
 	{
+		if(PlayerPrefs.GetInt("AchievementCountedAt" + mLevelEditor._EnvironmentId) == mCompletedObjectsCount)
+		{
+			return;
+		}
 		if(mCompletedObjectsCount == _ObjectiveCompletedImgs.Length/2)
 		{
 			PlayerPrefs.SetInt("TotalNoOfAchievements" , (PlayerPrefs.GetInt("TotalNoOfAchievements")) + 1);
+			PlayerPrefs.SetInt("AchievementCountedAt" + mLevelEditor._EnvironmentId, mCompletedObjectsCount);
 		}
 		else if(mCompletedObjectsCount == _ObjectiveCompletedImgs.Length)
 		{
 			PlayerPrefs.SetInt("TotalNoOfAchievements" , (PlayerPrefs.GetInt("TotalNoOfAchievements")) + 1);
+			PlayerPrefs.SetInt("AchievementCountedAt" + mLevelEditor._EnvironmentId, mCompletedObjectsCount);
 		}
 	}
 	/// <summary>

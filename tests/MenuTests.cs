@@ -62,8 +62,10 @@ public class MenuTests
 			Assert.False(Line(s, "Page1 image:Page1"));
 			Assert.True(Line(s, "EnvironmentSelection"));
 			Assert.True(Line(g.Do("press Env5", "drag 300", "release", "wait 2"), "Page1 image:Page1"));
-			// A drag shorter than the page threshold snaps back to the same page.
+			// A drag shorter than the page threshold snaps back to the same page, in a few seconds.
 			Assert.True(Line(g.Do("press Env5", "drag -50", "release"), "Page1 image:Page1"));
+			g.Do("wait 6");
+			Assert.Equal(0f, GameObject.Find("EnvironmentSelection").transform.position.x);
 		}
 	}
 

@@ -368,6 +368,12 @@ public class RuleTests
 			Assert.DoesNotContain("ClaimButton2", s);
 			Assert.Contains("ClaimButton1", s);
 			Assert.Equal("000", PlayerPrefs.GetString(pEnv == 0 ? "River1QuestStatus" : "pondQuestStatus"));
+			// Half the objectives claimed counts an achievement outside the pond, all of them one
+			// more everywhere, each once however often the screen opens again.
+			PlayerPrefs.SetInt(q._ObjectNames[2], 3);
+			g.Do("click Back", "click ObjectiveButton", "wait 0.1", "click ClaimButton1", "click ClaimButton3");
+			g.Do("click Back", "click ObjectiveButton", "wait 0.1", "click Back", "click ObjectiveButton", "wait 0.1");
+			Assert.Equal(pEnv == 0 ? 1 : 2, PlayerPrefs.GetInt("TotalNoOfAchievements"));
 		}
 	}
 }
