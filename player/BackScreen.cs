@@ -3,9 +3,10 @@ using UnityEngine;
 /// <summary>
 /// A screen with no class of its own: a message and a BackButton that leaves it for where the
 /// player came from. Out of energy that is the main screen, the coins pop-up over the aquarium
-/// closes and gives the aquarium its input back, and the other gameplay pop-ups go back to fishing. A pop-up over my gear or the
-/// store closes and gives input back to the list behind it; the collection returns to the
-/// environment selection or the main screen, as the settings screen does.
+/// closes and gives the aquarium its input back, and the other gameplay pop-ups go back to
+/// fishing. A pop-up over my gear or the store closes and gives input back to the list behind
+/// it; the collection returns to the environment selection or the main screen, as the settings
+/// screen does.
 /// </summary>
 public class BackScreen : NullScreen {
 

@@ -337,8 +337,9 @@ public class Fish : MonoBehaviour
 					_ReelManager._fishStrength = _StrengthPower;
 					
 					
-					// Vibrate lasts at least 2 s plus any paused time. The first exit of each strike
-					// always runs; later exits need the fish to be more than 1 unit from the side target.
+					// Vibrate lasts at least 2 s plus any paused time. The first exit of each
+					// strike always runs; later exits need the fish to be more than 1 unit from
+					// the side target.
 					if ((Time.time - mdelay) > 2 + mafterPauseTime) {
 						if (msetOneTime == 0) {
 							
