@@ -40,9 +40,9 @@ public class AllTackelsInfoScreen : GUIItemsManager
 		{
 			string tempStr = PlayerPrefsDataHandler._instance._GetUnlockedRods;
 			StringBuilder tempSb = new StringBuilder(tempStr);
-			for(int reelItr = 0 ; reelItr  < mGameManager._RodDataHandler.EnivBase.Length ; reelItr ++)
+			for(int envItr = 0 ; envItr  < mGameManager._RodDataHandler.EnivBase.Length ; envItr ++)
 			{
-				for(int dataItr = 0 ; dataItr < mGameManager._RodDataHandler.EnivBase[reelItr]._rodDataStore.Length ; dataItr ++)
+				for(int dataItr = 0 ; dataItr < mGameManager._RodDataHandler.EnivBase[envItr]._rodDataStore.Length ; dataItr ++)
 				{
 					// Entries past the end of the string are skipped and never shown.
 					if( mRodsCount < tempStr.Length)
@@ -51,10 +51,10 @@ public class AllTackelsInfoScreen : GUIItemsManager
 						int unlockedStatus = int.Parse(tempSb[mRodsCount].ToString());
 						if( unlockedStatus == 1 && mRodsCount == UiManager._instance._ClickedButtonIndex)
 						{
-							_Name.text = mGameManager._RodDataHandler.EnivBase[reelItr]._rodDataStore[dataItr]._RodName;
-							_AllTackelsImage.guiTexture.texture = mGameManager._RodDataHandler.EnivBase[reelItr]._rodDataStore[dataItr]._RodImage;
-							_Strength.text = mGameManager._RodDataHandler.EnivBase[reelItr]._rodDataStore[dataItr]._Strength+"";
-							_Speed.text = mGameManager._RodDataHandler.EnivBase[reelItr]._rodDataStore[dataItr]._Speed+"";
+							_Name.text = mGameManager._RodDataHandler.EnivBase[envItr]._rodDataStore[dataItr]._RodName;
+							_AllTackelsImage.guiTexture.texture = mGameManager._RodDataHandler.EnivBase[envItr]._rodDataStore[dataItr]._RodImage;
+							_Strength.text = mGameManager._RodDataHandler.EnivBase[envItr]._rodDataStore[dataItr]._Strength+"";
+							_Speed.text = mGameManager._RodDataHandler.EnivBase[envItr]._rodDataStore[dataItr]._Speed+"";
 						}
 						mRodsCount ++;
 					}
@@ -67,9 +67,9 @@ public class AllTackelsInfoScreen : GUIItemsManager
 			mRodsCount = 0;
 			string tempStr = PlayerPrefsDataHandler._instance._GetUnlockedReels;
 			StringBuilder tempSb = new StringBuilder(tempStr);
-			for(int reelItr = 0 ; reelItr  < mGameManager._RodDataHandler.EnivBase.Length ; reelItr ++)
+			for(int envItr = 0 ; envItr  < mGameManager._RodDataHandler.EnivBase.Length ; envItr ++)
 			{
-				for(int dataItr = 0 ; dataItr < mGameManager._RodDataHandler.EnivBase[reelItr]._rodDataStore.Length ; dataItr ++)
+				for(int dataItr = 0 ; dataItr < mGameManager._RodDataHandler.EnivBase[envItr]._rodDataStore.Length ; dataItr ++)
 				{
 					if( mRodsCount < tempStr.Length)
 					{
@@ -78,10 +78,10 @@ public class AllTackelsInfoScreen : GUIItemsManager
 						// with 3 rods, click 5 matches reel digit 2.
 						if( unlockedStatus == 1 && (mUiManager._TotalUnlockedRodsCount + mRodsCount) == UiManager._instance._ClickedButtonIndex)
 						{
-							_Name.text = mGameManager._ReelDataHandler._enivSelection[reelItr]._reelDataStore[dataItr]._ReelName ;
-							_AllTackelsImage.guiTexture.texture = mGameManager._ReelDataHandler._enivSelection[reelItr]._reelDataStore[dataItr]._ReelImage;
-							_Strength.text = mGameManager._ReelDataHandler._enivSelection[reelItr]._reelDataStore[dataItr]._Strength+"";
-							_Speed.text = mGameManager._ReelDataHandler._enivSelection[reelItr]._reelDataStore[dataItr]._Speed+"";
+							_Name.text = mGameManager._ReelDataHandler._enivSelection[envItr]._reelDataStore[dataItr]._ReelName ;
+							_AllTackelsImage.guiTexture.texture = mGameManager._ReelDataHandler._enivSelection[envItr]._reelDataStore[dataItr]._ReelImage;
+							_Strength.text = mGameManager._ReelDataHandler._enivSelection[envItr]._reelDataStore[dataItr]._Strength+"";
+							_Speed.text = mGameManager._ReelDataHandler._enivSelection[envItr]._reelDataStore[dataItr]._Speed+"";
 						}
 						mRodsCount ++;
 					}

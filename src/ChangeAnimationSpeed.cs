@@ -5,7 +5,7 @@ public class ChangeAnimationSpeed : MonoBehaviour
 	
 	private FishJumpController mFishJumpController;
 	public eFishFaceState _currentFishState;
-	Vector3 mangle;
+	Vector3 mAngle;
 	private bool mIsStopAnm;
 	public static	ChangeAnimationSpeed _instaneces;
 	// Use this for initialization
@@ -16,7 +16,7 @@ public class ChangeAnimationSpeed : MonoBehaviour
 		
 		animation ["Swim"].speed =3;
 		animation ["Jump"].speed =1;
-		mangle = transform.localEulerAngles;
+		mAngle = transform.localEulerAngles;
 		mFishJumpController=GameManager._instances._FishJumpController;
 
 

@@ -4,7 +4,7 @@ public class ChangeFishDir : MonoBehaviour
 {
 	public 	efishFace mcurrentfishState;
 	public ChangeAnimationSpeed mFishAnimationController;
-	Vector3 mangle;
+	Vector3 mAngle;
 	private Transform mObject;
 	private Vector3 mpos;
 	private bool isChangeFishAnm;
@@ -25,7 +25,7 @@ public class ChangeFishDir : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		mangle = transform.eulerAngles;
+		mAngle = transform.eulerAngles;
 		mObject = transform;
 		mpos = mObject.position;
 		EventHandler._instances._fishFacePoint = mpos.x;
@@ -50,13 +50,13 @@ public class ChangeFishDir : MonoBehaviour
 		if (mObject.position.x < EventHandler._instances._fishFacePoint && mcurrentfishState != efishFace.left) {
 			mpos = mObject.position;
 			mcurrentfishState = efishFace.left;
-			mObject.eulerAngles = new Vector3 (mangle.x, 135, mangle.z);
+			mObject.eulerAngles = new Vector3 (mAngle.x, 135, mAngle.z);
 		}
 
 		if (mObject.position.x > EventHandler._instances._fishFacePoint && mcurrentfishState != efishFace.right) {
 			mpos = mObject.position;
 			mcurrentfishState = efishFace.right;
-			mObject.eulerAngles = new Vector3 (mangle.x, 45, mangle.z);
+			mObject.eulerAngles = new Vector3 (mAngle.x, 45, mAngle.z);
 		}
 
 

@@ -182,7 +182,7 @@ public class EventHandler : MonoBehaviour
         fishCatchStart += _fishBarStrength.enableScript;
         _disablefishStrength += _fishBarStrength.disablescript;
         _gameResume += resume;
-        resetAllGamePlay += reset1;
+        resetAllGamePlay += resetGamePlay;
     }
 
     void Start()
@@ -361,7 +361,7 @@ public class EventHandler : MonoBehaviour
         _ThreadRenderer.enabled = false;
     }
 
-    public void reset1()
+    public void resetGamePlay()
     {
         _cast.active = true;
         _threadHandler.changeThread(0);

@@ -6,7 +6,7 @@ public class FishAnimationController : MonoBehaviour
 
     [Range(0,100)]
     public float _AnimationSpeed = 11.2f;
-    private Vector3 mangle;
+    private Vector3 mAngle;
     private bool mIsStopAnm;
 
     public static FishAnimationController _instance = null;
@@ -19,7 +19,7 @@ public class FishAnimationController : MonoBehaviour
 
         animation["Swim"].speed = _AnimationSpeed;
 
-        mangle = transform.localEulerAngles;
+        mAngle = transform.localEulerAngles;
     }
 
     void Update()

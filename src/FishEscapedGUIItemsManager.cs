@@ -10,7 +10,7 @@ public class FishEscapedGUIItemsManager : GUIItemsManager {
 	public Texture2D[] _Imgs;
 	public GUIText _ReasonText;
 
-	string mLineSnappedString;
+	string mReasonString;
 
 
 
@@ -23,20 +23,20 @@ public class FishEscapedGUIItemsManager : GUIItemsManager {
 		// Line-snapped uses image 0, and every escape reason uses image 1. The snapped and too-low
 		// flags are cleared once read, so they affect only this pop-up.
 		if (GameManager._instances._IsLoadLinesnappedImg) {
-			mLineSnappedString = "THE LINE CAN BREAK \nIF THE GAUGE IS TOO HIGH !";
-			_ReasonText.text = mLineSnappedString;
+			mReasonString = "THE LINE CAN BREAK \nIF THE GAUGE IS TOO HIGH !";
+			_ReasonText.text = mReasonString;
 			GameManager._instances._IsLoadLinesnappedImg=false;
 			_Popups.guiTexture.texture=_Imgs[0];
 		} else {
 			if (GameManager._instances._IsFishEscapedBeforeHook) {
-					mLineSnappedString = "THE FISH CAN ESCAPE  \nIF YOU DON'T PRESS HOOK \n WHEN FISH BITE OCCURS!";
+					mReasonString = "THE FISH CAN ESCAPE  \nIF YOU DON'T PRESS HOOK \n WHEN FISH BITE OCCURS!";
 			} else if (GameManager._instances._IsLineTooLow) {
 					GameManager._instances._IsLineTooLow=false;
-					mLineSnappedString = "THE FISH CAN ESCAPE \nIF THE GAUGE IS TOO LOW !";
+					mReasonString = "THE FISH CAN ESCAPE \nIF THE GAUGE IS TOO LOW !";
 			} else {
-					mLineSnappedString = "THE FISH CAN ESCAPE \nIF THE LINE IS TOO LOW !";
+					mReasonString = "THE FISH CAN ESCAPE \nIF THE LINE IS TOO LOW !";
 			}
-			_ReasonText.text = mLineSnappedString;
+			_ReasonText.text = mReasonString;
 			_Popups.guiTexture.texture=_Imgs[1];
 		}
 		EventHandler._instances.DisableThreadRenderer();

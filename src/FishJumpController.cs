@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class FishJumpController : MonoBehaviour
 {
-    private bool flag;
+    private bool mIsVelocityApplied;
     Quaternion rotation = Quaternion.identity;
     private float mFishJumpSpeed;
 
@@ -21,7 +21,7 @@ public class FishJumpController : MonoBehaviour
 
     private void Update()
     {
-        if (GameManager._instances._LevelEditor._IsPlayFishJumpAnm && flag)
+        if (GameManager._instances._LevelEditor._IsPlayFishJumpAnm && mIsVelocityApplied)
         {
             if (transform.childCount >= 1)
             {
@@ -61,18 +61,18 @@ public class FishJumpController : MonoBehaviour
 
     public void ApplyVelocity()
     {
-        flag = true;
+        mIsVelocityApplied = true;
     }
 
     public void StopVelocity()
     {
-        flag = false;
+        mIsVelocityApplied = false;
     }
 
     private void Reset()
     {
         mFishJumpSpeed = 100;
-        flag = false;
+        mIsVelocityApplied = false;
         EventHandler._instances._isFishDied = false;
     }
 

@@ -136,15 +136,15 @@ public class FishScrollingHandler : MonoBehaviour {
 
        void setHeightAndWidthOfScroller(float lenghtOfList)
        {
-           Scrolling tempScumways = transform.GetComponent<Scrolling>();
+           Scrolling tempScroller = transform.GetComponent<Scrolling>();
            // Five rows fit without scrolling, and each extra row adds 0.2 of scroll height. For
            // example, 8 fish give (8 - 5) * 0.2 = 0.6, while 3 fish give -0.4, which is clamped to
            // 0.
-           tempScumways._Bounds.height = (lenghtOfList - 5f) * 0.2f;
+           tempScroller._Bounds.height = (lenghtOfList - 5f) * 0.2f;
 
-           if (tempScumways._Bounds.height < 0)
+           if (tempScroller._Bounds.height < 0)
            {
-               tempScumways._Bounds.height = 0f;
+               tempScroller._Bounds.height = 0f;
            }
          
        }

@@ -120,14 +120,14 @@ public class HabitatScroller : CScrollView
 
        void setHeightAndWidthOfScroller(float lenghtOfList)
        {
-           HabitatScroller tempScumways = transform.GetComponent<HabitatScroller>();
+           HabitatScroller tempScroller = transform.GetComponent<HabitatScroller>();
             // Here each row beyond five adds one whole unit of scroll height. For example, 8 fish
             // give 3, and five or fewer give 0.
-            tempScumways._Bounds.height = (lenghtOfList - 5f);
+            tempScroller._Bounds.height = (lenghtOfList - 5f);
 
-           if (tempScumways._Bounds.height < 0)
+           if (tempScroller._Bounds.height < 0)
            {
-               tempScumways._Bounds.height = 0f;
+               tempScroller._Bounds.height = 0f;
            }
          
        }

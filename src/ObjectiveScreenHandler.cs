@@ -23,8 +23,8 @@ public class ObjectiveScreenHandler : MonoBehaviour
 	LevelEditor mLevelEditor;
 	QuestsInfo mQuestInfo;
 	int mCompletedObjectsCount;
-	string str;
-    StringBuilder mPondQuestStatus;
+	string mQuestStatusString;
+    StringBuilder mQuestStatus;
 	int mCurrentVal;
 	char[] arr;
 	/// <summary>
@@ -143,10 +143,10 @@ public class ObjectiveScreenHandler : MonoBehaviour
 	/// </summary>
 	void UpdateClimeButton(int index)
 	{
-		str = PlayerPrefs.GetString(_currentEnvName);
-        mPondQuestStatus = new StringBuilder(str);
+		mQuestStatusString = PlayerPrefs.GetString(_currentEnvName);
+        mQuestStatus = new StringBuilder(mQuestStatusString);
 		
-		char[] arr = str.ToCharArray();
+		char[] arr = mQuestStatusString.ToCharArray();
 		arr[index] = '1';
 		// In C#, appending to a null string acts like appending to an empty one, so s ends up with
 		// the same characters as arr.
@@ -385,10 +385,10 @@ public class ObjectiveScreenHandler : MonoBehaviour
 	void CheckQuestStatus(int pQuestIndex,string pEnvName)
 	{
 		_currentEnvName = pEnvName;
-		str = PlayerPrefs.GetString(pEnvName);
-        mPondQuestStatus = new StringBuilder(str);
+		mQuestStatusString = PlayerPrefs.GetString(pEnvName);
+        mQuestStatus = new StringBuilder(mQuestStatusString);
 		int tempVal;
-        char[] arr = str.ToCharArray();
+        char[] arr = mQuestStatusString.ToCharArray();
 		// The stored string must be longer than pQuestIndex, and that character must be a digit,
 		// otherwise this throws. A missing key reads as an empty string.
 		tempVal = int.Parse(arr[pQuestIndex].ToString());
