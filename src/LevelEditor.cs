@@ -453,8 +453,7 @@ public class LevelEditor : MonoBehaviour
 	{
 		// _object must hold at least one entry. Random.Range(0,0) returns 0, which would be out of
 		// range on an empty array.
-		int mCurentData = Random.Range (0, _levelGen [_EnvironmentId]._object.Length);
-		CurrentData (_EnvironmentId, mCurentData);
+		CurrentData (_EnvironmentId, Random.Range (0, _levelGen [_EnvironmentId]._object.Length));
 		
 	}
 

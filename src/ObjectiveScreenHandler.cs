@@ -387,13 +387,10 @@ public class ObjectiveScreenHandler : MonoBehaviour
 		_currentEnvName = pEnvName;
 		mQuestStatusString = PlayerPrefs.GetString(pEnvName);
         mQuestStatus = new StringBuilder(mQuestStatusString);
-		int tempVal;
         char[] arr = mQuestStatusString.ToCharArray();
 		// The stored string must be longer than pQuestIndex, and that character must be a digit,
 		// otherwise this throws. A missing key reads as an empty string.
-		tempVal = int.Parse(arr[pQuestIndex].ToString());
-		
-		if(tempVal == 0)
+		if(int.Parse(arr[pQuestIndex].ToString()) == 0)
 		{
 			_ClaimButtons[pQuestIndex].gameObject.SetActive(true);
 		}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Text;
 
 public class ReelSelectionMaintainer : MonoBehaviour 
 {
@@ -27,14 +26,11 @@ public class ReelSelectionMaintainer : MonoBehaviour
 			_EquipedImages[i].gameObject.SetActive(false);
 		}
 		
-		int value = PlayerPrefsDataHandler._instance._GetReelsEqipedIndex;
-		_EquipedImages[value].gameObject.SetActive(true);
+		_EquipedImages[PlayerPrefsDataHandler._instance._GetReelsEqipedIndex].gameObject.SetActive(true);
 	}
 	
 	void SetReelInfo()
 	{
-		string tempString = PlayerPrefsDataHandler._instance._GetUnlockedReels;
-        StringBuilder name = new StringBuilder(tempString);
 		// TotalUnlockedReels must not exceed the lengths of AllReelNames, _AllReelImages or
 		// _ReelRendereres. Slots past it keep their scene values.
 		for(int i=0;i< PlayerPrefsDataHandler._instance.TotalUnlockedReels;i++)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Text;
 
 public class RodSelectionMaintainer : MonoBehaviour {
 	
@@ -36,8 +35,6 @@ public class RodSelectionMaintainer : MonoBehaviour {
 	
 	void SetRodInfo()
 	{
-		string tempString = PlayerPrefsDataHandler._instance._GetUnlockedRods;
-        StringBuilder name = new StringBuilder(tempString);
 		// TotalUnlockedRods must not exceed the lengths of AllRodNames, _AllRodImages or
 		// _RodRendereres. Slots past it keep their scene values.
 		for(int i=0; i<PlayerPrefsDataHandler._instance.TotalUnlockedRods;i++)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Text;
 
 public class ThreadSelectionMaintainer : MonoBehaviour {
 	
@@ -34,8 +33,6 @@ public class ThreadSelectionMaintainer : MonoBehaviour {
 	
 	void SetThreadInfo()
 	{
-		string tempString = PlayerPrefsDataHandler._instance._GetUnlockedThreads;
-        StringBuilder name = new StringBuilder(tempString);
         // TotalUnlockedThreads must not exceed the lengths of AllThreadNames, _AllThreadImages or
         // _ThreadRendereres. Slots past it keep their scene values.
         for (int i = 0; i < PlayerPrefsDataHandler._instance.TotalUnlockedThreads; i++)

@@ -56,7 +56,6 @@ public class cReelDataHandler : MonoBehaviour
     public void UpdateReel()
     {
         int _EnvironmentIndex = GameManager._instances._LevelEditor._EnvironmentId;
-        int _ReelTypeIndex = this._ReelTypeIndex;
         // Skips the update when the environment id or the reel type has no entry.
         if (_EnvironmentIndex >= this._enivSelection.Length || _ReelTypeIndex >= this._enivSelection[_EnvironmentIndex]._reelDataStore.Length)
         {
