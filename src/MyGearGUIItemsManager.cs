@@ -123,12 +123,12 @@ public class MyGearGUIItemsManager : GUIItemsManager {
         {
             if (i == pICurrent)
             {
-                _MyGearButtons[i].guiTexture.texture = (Texture)_PressedTextures[i];
+                _MyGearButtons[i].guiTexture.texture = _PressedTextures[i];
                 _MyGearButtons[i].GetComponent <GUIItemButton>()._texNormalState = _PressedTextures[i];
             }
             else
             {
-                _MyGearButtons[i].guiTexture.texture = (Texture)_NormalTextures[i];
+                _MyGearButtons[i].guiTexture.texture = _NormalTextures[i];
                 _MyGearButtons[i].GetComponent<GUIItemButton>()._texNormalState = _NormalTextures[i];
             }
         }
