@@ -154,7 +154,7 @@ public class LevelEditor : MonoBehaviour
 
 		// Counts up to 10. The 11th cast resets both counters, so the treasure cap applies per 11
 		// casts.
-		if(mCurrentCatchingCount<10)
+		if(mCurrentCatchingCount<mMaxFishCatchingChances)
 		{
 			mCurrentCatchingCount++;
 		}

@@ -341,7 +341,7 @@ public class Reel : MonoBehaviour {
 			//find the mouse position (x,y) and add z-axis of reel
 			this.mMousePosition = this._Camera.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, this.mReelObjScreenPos.z));
 			//find the y,x, z axis of difference
-			this.manglediff = new Vector3 (0f, 0f, Mathf.Atan2 (this.mMousePosition.y - this._ReelObject.transform.position.y, this.mMousePosition.x - this._ReelObject.transform.position.x) * 57.29578f + 180f);
+			this.manglediff = new Vector3 (0f, 0f, Mathf.Atan2 (this.mMousePosition.y - this._ReelObject.transform.position.y, this.mMousePosition.x - this._ReelObject.transform.position.x) * Mathf.Rad2Deg + 180f);
 			//find the difference of rotation of z-axis and angle diff
 			this.mOffSet = this._ReelObject.transform.eulerAngles.z - this.manglediff.z;
 			this._intialAnglePoint.z = this._ReelObject.transform.eulerAngles.z;

@@ -17,7 +17,7 @@ public class RodRotationControl : MonoBehaviour
 	void Update ()
 	{
 		Vector3 pDir = _AimObj.position - transform.position;
-		transform.eulerAngles = new Vector3 (transform.eulerAngles.x, Mathf.Atan2 (pDir.x, pDir.z) * 57.29578f, transform.eulerAngles.z);
+		transform.eulerAngles = new Vector3 (transform.eulerAngles.x, Mathf.Atan2 (pDir.x, pDir.z) * Mathf.Rad2Deg, transform.eulerAngles.z);
 	}
 
 	public void enableRod ()
